@@ -30,7 +30,7 @@ public class InicioTests
         {
             var salida = p.StandardOutput.ReadToEndAsync();
             bool termino = p.WaitForExit(60000) && salida.Wait(60000);
-            if (!termino) p.Kill();
+            if (!p.HasExited) p.Kill();
             Assert.True(termino, "Inicio.exe did not end in time");
             return (p.ExitCode, salida.Result);
         }
